@@ -431,7 +431,7 @@ namespace QTLPlot
                 {
                     width = this.spaceW * 2 + this.widthWord * 2 + this.barW * 3 + this.barW;
                     this.pChromosomeX = this.spaceW + this.widthWord + this.barW + (this.barW / 2);
-                    if (this.parLinkage.dirMarkerPositionName == DirMarkerPositionName.Left)
+                    if (this.parLinkage.dirMarkerPositionName == NameDirection.Left)
                     {
                         this.pPositionX = this.spaceW;
                         this.pMarkerX = this.pChromosomeX + this.barW + this.barW + (this.barW / 2);
@@ -460,7 +460,7 @@ namespace QTLPlot
                     // A same-side column is given two word widths to hold the joined "name:pos"
                     // text.
                     width = width = this.spaceW * 2 + this.widthWord * 2 + this.barW + this.barW / 2 + this.barW + this.barW;
-                    if (this.parLinkage.dirMarkerPositionName == DirMarkerPositionName.Left)
+                    if (this.parLinkage.dirMarkerPositionName == NameDirection.Left)
                     {
                         this.pChromosomeX = this.spaceW + this.widthWord * 2 + this.barW + (this.barW / 2);
                         this.pPositionX = this.spaceW;
@@ -490,7 +490,7 @@ namespace QTLPlot
             else if (this.parLinkage.isMarkerPositionName && !this.parLinkage.isMarkerName)
             {
                 width = this.spaceW * 2 + this.widthWord + this.barW + this.barW / 2 + this.barW + this.barW;
-                if (this.parLinkage.dirMarkerPositionName == DirMarkerPositionName.Left)
+                if (this.parLinkage.dirMarkerPositionName == NameDirection.Left)
                 {
                     this.pChromosomeX = this.spaceW + this.widthWord + this.barW + (this.barW / 2);
                     this.pPositionX = this.spaceW;
@@ -504,7 +504,7 @@ namespace QTLPlot
             else if (!this.parLinkage.isMarkerPositionName && this.parLinkage.isMarkerName)
             {
                 width = this.spaceW * 2 + this.widthWord + this.barW + this.barW / 2 + this.barW + this.barW;
-                if (this.parLinkage.dirMarkerName == DirMarkerName.Left)
+                if (this.parLinkage.dirMarkerName == NameDirection.Left)
                 {
                     this.pChromosomeX = this.spaceW + this.widthWord + this.barW + (this.barW / 2);
                     this.pMarkerX = this.spaceW;
