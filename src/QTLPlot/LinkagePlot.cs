@@ -986,42 +986,44 @@ namespace QTLPlot
         /// Finds the vertical span to highlight for a QTL at `pos`. CIM and SGM give a thin band
         /// around the nearest marker, about one marker-line width plus 2 units tall. IMADD and
         /// ICIMADD give the span between the neighbouring LOD scan points. For other methods start
-        /// and end are left as passed in.
+        /// and end are left as passed in. pos, start and end are drawn positions (see GetP_Cen), so
+        /// the markers and scan points are centromere-adjusted here as well.
         /// </summary>
         private void GetPosRange(double pos, ref double start, ref double end)
         {
+            double[] dataPos = this.GetPos_Cen(this.dataPos);
             #region Multiple QTL Marker Interval
             if (this.parLinkage.mapMethod == ICIMMethod.CIM || this.parLinkage.mapMethod == ICIMMethod.SGM)
             {
                 #region Forward
-                for (int i = 1; i < this.dataPos.Length; i++)
+                for (int i = 1; i < dataPos.Length; i++)
                 {
                     // Snaps a position inside the gap (dataPos[i-1], dataPos[i]] to the nearer
                     // marker, with ties going to the lower one. Once `pos` is replaced, it matches
                     // an exact marker on this pass or a later one.
-                    if (pos > this.dataPos[i - 1] && pos <= this.dataPos[i])
+                    if (pos > dataPos[i - 1] && pos <= dataPos[i])
                     {
-                        if (Math.Abs(this.dataPos[i - 1] - pos) < Math.Abs(this.dataPos[i] - pos))
+                        if (Math.Abs(dataPos[i - 1] - pos) < Math.Abs(dataPos[i] - pos))
                         {
-                            pos = this.dataPos[i - 1];
+                            pos = dataPos[i - 1];
                         }
                         else
                         {
-                            pos = this.dataPos[i];
+                            pos = dataPos[i];
                         }
                     }
-                    if (pos == this.dataPos[i - 1])
+                    if (pos == dataPos[i - 1])
                     {
                         // The band at the first marker starts at the marker itself, so it does not
                         // stick out above the chromosome top.
                         if (i == 1)
                         {
-                            start = this.dataPos[i - 1];
+                            start = dataPos[i - 1];
                             end = start + this.parLinkage.GetFormPlot(PlotFormType.MarkerPositionLine).lineWidth + 2;
                         }
                         else
                         {
-                            start = this.dataPos[i - 1] - this.parLinkage.GetFormPlot(PlotFormType.MarkerPositionLine).lineWidth / 2f - 1;
+                            start = dataPos[i - 1] - this.parLinkage.GetFormPlot(PlotFormType.MarkerPositionLine).lineWidth / 2f - 1;
                             end = start + this.parLinkage.GetFormPlot(PlotFormType.MarkerPositionLine).lineWidth + 2;
                         }
                     }
@@ -1030,21 +1032,21 @@ namespace QTLPlot
                 #region Backward
                 // At the last marker the band ends at the marker. It reuses the `end` from the
                 // previous step, so this must run after the loop.
-                if (pos == this.dataPos[this.dataPos.Length - 1])
+                if (pos == dataPos[dataPos.Length - 1])
                 {
                     start = end - this.parLinkage.GetFormPlot(PlotFormType.MarkerPositionLine).lineWidth - 2;
-                    end = this.dataPos[this.dataPos.Length - 1];
+                    end = dataPos[dataPos.Length - 1];
                 }
                 #endregion
 
                 // Clamps the band into the marker range.
-                if (start < this.dataPos[0])
+                if (start < dataPos[0])
                 {
-                    start = this.dataPos[0];
+                    start = dataPos[0];
                 }
-                if (end > this.dataPos[this.dataPos.Length - 1])
+                if (end > dataPos[dataPos.Length - 1])
                 {
-                    end = this.dataPos[this.dataPos.Length - 1];
+                    end = dataPos[dataPos.Length - 1];
                 }
                 return;
             }
@@ -1053,7 +1055,7 @@ namespace QTLPlot
             #region IMAD ICIM QTL Marker Interval
             if (this.parLinkage.mapMethod == ICIMMethod.IMADD || this.parLinkage.mapMethod == ICIMMethod.ICIMADD)
             {
-                double[] posT1 = this.dataLinkage.dataLOD.dataLOD_Pos;
+                double[] posT1 = this.GetPos_Cen(this.dataLinkage.dataLOD.dataLOD_Pos);
                 for (int i = 1; i < posT1.Length; i++)
                 {
                     // A strictly interior position uses the surrounding scan interval. An exact
@@ -1106,7 +1108,7 @@ namespace QTLPlot
                 if (this.newQTLPos[i].traitID == tID && this.newQTLPos[i].qtlID == qtlID)
                 {
                     double pos = this.newQTLPos[i].pos;
-                    this.GetPosRange(pos, ref start, ref end);
+                    this.GetPosRange(this.GetP_Cen(pos), ref start, ref end);
                 }
             }
             #endregion
@@ -1117,7 +1119,7 @@ namespace QTLPlot
                 double start1 = 0;
                 double end1 = 0;
                 double pos1 = this.newQTLPos[i].pos;
-                this.GetPosRange(pos1, ref start1, ref end1);
+                this.GetPosRange(this.GetP_Cen(pos1), ref start1, ref end1);
                 if (start == start1 && end == end1)
                 {
                     if (this.newQTLPos[i].traitID == tID && this.newQTLPos[i].qtlID == qtlID)
