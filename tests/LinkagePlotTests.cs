@@ -146,6 +146,28 @@ public class LinkagePlotTests
     }
 
     [Fact]
+    public void SavedStylesAreReadBackPerPart()
+    {
+        LinkagePlotPar par = Par();
+        FormPlot marker = par.GetFormPlot(PlotFormType.MarkerName);
+        FormPlot chromosome = par.GetFormPlot(PlotFormType.Chromosome);
+        marker.SetColor(Color.Green);
+        marker.font = new Font("Arial", 20, FontStyle.Italic, GraphicsUnit.Pixel);
+        chromosome.SetColor(Color.Orange);
+        par.WriteData();
+
+        marker.SetColor(Color.Yellow);
+        marker.font = new Font("Arial", 9, FontStyle.Regular, GraphicsUnit.Pixel);
+        par.ReadData();
+
+        Assert.Equal(Color.Green.ToArgb(), marker.GetFontColor().ToArgb());
+        Assert.Equal(20, marker.font.Size);
+        Assert.True(marker.font.Italic);
+        Assert.Equal(Color.Orange.ToArgb(), chromosome.GetFillColor().ToArgb());
+        Assert.Same(marker, par.GetFormPlot(PlotFormType.MarkerName));
+    }
+
+    [Fact]
     public void IntervalPositionsAreSummed()
     {
         LinkagePlotData data = Sample();

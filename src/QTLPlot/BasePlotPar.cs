@@ -34,7 +34,7 @@ namespace QTLPlot
         public abstract FormPlot GetFormPlot(PlotFormType type);
         public string GetParPath(string name)
         {
-            return Application.ExecutablePath + "//QTLPlot//" + name + ".config";
+            return Application.StartupPath + "//QTLPlot//" + name + ".config";
         }
         /// <summary>
         /// Subclass constructors run after this, so their own SetDefaultData may replace these

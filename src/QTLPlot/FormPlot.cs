@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Windows.Forms;
 using System.IO;
 using System.Drawing;
@@ -10,9 +14,12 @@ namespace QTLPlot
     /// Drawing style for one named chart part, covering border line, fill and text. formName
     /// decides which defaults apply and is how the owning parameter set finds this part.
     /// </summary>
+    [Serializable]
     public class FormPlot
     {
+        [NonSerialized]
         public string formName;
+        [NonSerialized]
         public FormType formType;
 
         public int lineAlpha;
@@ -20,6 +27,7 @@ namespace QTLPlot
         public Color cL;
         public Color cL1;
         public Color cL2;
+        [NonSerialized]
         private bool isGray = false;
         public DashStyle lineDashStyle;
         public float lineWidth;
@@ -152,14 +160,43 @@ namespace QTLPlot
 
             cFont = c2;
         }
+        /// <summary>
+        /// Takes this part's style from the file at path, when the file holds one under formName.
+        /// </summary>
         public void ReadData(string path)
         {
             if (!File.Exists(path)) return;
-
+            FormPlot stored;
+            if (ReadFile(path).TryGetValue(formName, out stored))
+            {
+                MemberInfo[] members = FormatterServices.GetSerializableMembers(typeof(FormPlot));
+                FormatterServices.PopulateObjectMembers(this, members, FormatterServices.GetObjectData(stored, members));
+            }
         }
+        /// <summary>
+        /// Stores this part's style in the file at path under formName, keeping the other parts'.
+        /// The name, form type and gray settings are not stored: the owner sets them.
+        /// </summary>
         public void WriteData(string path)
         {
-
+            Dictionary<string, FormPlot> parts = ReadFile(path);
+            parts[formName] = this;
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            using (FileStream stream = File.Create(path))
+            {
+                new BinaryFormatter().Serialize(stream, parts);
+            }
+        }
+        private static Dictionary<string, FormPlot> ReadFile(string path)
+        {
+            if (!File.Exists(path))
+            {
+                return new Dictionary<string, FormPlot>();
+            }
+            using (FileStream stream = File.OpenRead(path))
+            {
+                return (Dictionary<string, FormPlot>)new BinaryFormatter().Deserialize(stream);
+            }
         }
         /// <summary>
         /// Set by the owning parameter set each time this part is fetched.
@@ -176,6 +213,7 @@ namespace QTLPlot
             set { cGray = value; }
 
         }
+        [NonSerialized]
         private Color cGray = Color.Black;
         /// <summary>
         /// Solid uses cF, and every gradient uses cF1 to cF2. A FillType outside these five returns
