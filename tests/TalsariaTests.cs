@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -24,6 +26,25 @@ public class TalsariaTests
         return map;
     }
 
+    static FormGraphicsLinkageMap ShowMap(out ToolStrip strip)
+    {
+        FormGraphicsLinkageMap form = new FormGraphicsLinkageMap();
+        form.SetCombinedData(Map("C"));
+        form.SetFemaleData(Map("F"));
+        form.SetMaleData(Map("M"));
+        form.GetFileType("map");
+        form.Show();
+        strip = (ToolStrip)form.Controls.Find("toolStrip1", true)[0];
+        return form;
+    }
+
+    static string NewFolder()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        Directory.CreateDirectory(dir);
+        return dir;
+    }
+
     static string TextOf(Control control)
     {
         return control.Controls.OfType<TextBox>().Single().Text;
@@ -32,15 +53,9 @@ public class TalsariaTests
     [Fact]
     public void LinkageMapStepsThroughChromosomesAndSwitchesMaps()
     {
-        using (FormGraphicsLinkageMap form = new FormGraphicsLinkageMap())
+        ToolStrip strip;
+        using (FormGraphicsLinkageMap form = ShowMap(out strip))
         {
-            form.SetCombinedData(Map("C"));
-            form.SetFemaleData(Map("F"));
-            form.SetMaleData(Map("M"));
-            form.GetFileType("map");
-            form.Show();
-
-            ToolStrip strip = (ToolStrip)form.Controls.Find("toolStrip1", true)[0];
             ToolStripItem previous = strip.Items["toolStripButtonPrevious"];
             ToolStripItem next = strip.Items["toolStripButtonNext"];
             ToolStripItem all = strip.Items["toolStripButtonGenome"];
@@ -69,6 +84,38 @@ public class TalsariaTests
         }
     }
 
+    [Fact]
+    public void HelpOpensTheManualWithTheSystemsOpener()
+    {
+        string dir = NewFolder();
+        string opened = Path.Combine(dir, "opened");
+        string opener = Path.Combine(dir, "xdg-open");
+        File.WriteAllText(opener, "#!/bin/sh\necho \"$1\" > '" + opened + "'\n");
+        Process.Start("chmod", "+x " + opener).WaitForExit();
+        string path = Environment.GetEnvironmentVariable("PATH");
+        Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+        try
+        {
+            ToolStrip strip;
+            using (ShowMap(out strip))
+            {
+                strip.Items["HelpToolStripButton"].PerformClick();
+            }
+            for (int i = 0; i < 50 && !File.Exists(opened); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
+            string manual = File.ReadAllText(opened).Trim();
+            Assert.Equal("Manual.txt", Path.GetFileName(manual));
+            Assert.Contains("All Chromosomes", File.ReadAllText(manual));
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("PATH", path);
+            Directory.Delete(dir, true);
+        }
+    }
+
     class MapEditor : MAPControlFile
     {
         public ParBase par;
@@ -82,8 +129,7 @@ public class TalsariaTests
     [Fact]
     public void DocumentWindowShowsInputAndResultFiles()
     {
-        string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-        Directory.CreateDirectory(dir);
+        string dir = NewFolder();
         string mapPath = Path.Combine(dir, "a.map");
         string resultPath = Path.Combine(dir, "a.txt");
         File.WriteAllText(mapPath, "marker data");

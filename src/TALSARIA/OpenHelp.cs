@@ -1,5 +1,7 @@
+using System;
 using System.Diagnostics;
 using System.IO;
+using System.Windows.Forms;
 
 namespace TALSARIA
 {
@@ -9,11 +11,20 @@ namespace TALSARIA
     public class OpenHelp
     {
         /// <summary>
-        /// Opens the manual, which ships beside this assembly, with the system's opener.
+        /// Opens the manual, which ships beside the program, with the system's opener. Mono does
+        /// not hand a document to the desktop's opener, so on Unix xdg-open is started by name.
         /// </summary>
         public void OpenpathManual()
         {
-            Process.Start(Path.Combine(Path.GetDirectoryName(typeof(OpenHelp).Assembly.Location), "Manual.txt"));
+            string manual = Path.Combine(Application.StartupPath, "Manual.txt");
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start("xdg-open", "\"" + manual + "\"");
+            }
+            else
+            {
+                Process.Start(manual);
+            }
         }
     }
 }
