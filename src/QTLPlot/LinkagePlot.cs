@@ -146,7 +146,7 @@ namespace QTLPlot
             }
 
             #region Chromosome
-            this.dataPos = this.GetPos(this.dataLinkage.dataMarkerPosition, this.dataLinkage.dataSpaceType);
+            this.dataPos = GetPos(this.dataLinkage.dataMarkerPosition, this.dataLinkage.dataSpaceType);
             this.dataInterval = this.GetInterval(this.dataPos);
             this.dataIntervalPos = this.GetIntervalPos(this.dataPos);
             this.chromosomeL0 = (float)this.dataPos[0];
@@ -667,7 +667,7 @@ namespace QTLPlot
         /// each entry as a distance from the previous marker, and the entries are summed. Example:
         /// {0, 5, 3} becomes {0, 5, 8}.
         /// </summary>
-        private double[] GetPos(double[] data, int spaceType)
+        internal static double[] GetPos(double[] data, int spaceType)
         {
             double[] pos = new double[data.Length];
             if (spaceType == 2)

@@ -49,27 +49,14 @@ namespace QTLPlot
 
         public double GetDataLength()
         {
-            double[] pos = GetAbsolutePositions();
+            double[] pos = LinkagePlot.GetPos(dataMarkerPosition, dataSpaceType);
             return pos[pos.Length - 1] - pos[0];
         }
 
         public bool IsCentromere()
         {
-            double[] pos = GetAbsolutePositions();
+            double[] pos = LinkagePlot.GetPos(dataMarkerPosition, dataSpaceType);
             return pos.Length > 0 && dataCentromerePos >= pos[0] && dataCentromerePos <= pos[pos.Length - 1];
-        }
-
-        private double[] GetAbsolutePositions()
-        {
-            double[] pos = (double[])dataMarkerPosition.Clone();
-            if (dataSpaceType != 2)
-            {
-                for (int i = 1; i < pos.Length; i++)
-                {
-                    pos[i] = pos[i] + pos[i - 1];
-                }
-            }
-            return pos;
         }
     }
 
