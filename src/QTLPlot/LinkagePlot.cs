@@ -991,10 +991,10 @@ namespace QTLPlot
         /// </summary>
         private void GetPosRange(double pos, ref double start, ref double end)
         {
-            double[] dataPos = this.GetPos_Cen(this.dataPos);
             #region Multiple QTL Marker Interval
             if (this.parLinkage.mapMethod == ICIMMethod.CIM || this.parLinkage.mapMethod == ICIMMethod.SGM)
             {
+                double[] dataPos = this.GetPos_Cen(this.dataPos);
                 #region Forward
                 for (int i = 1; i < dataPos.Length; i++)
                 {

@@ -75,9 +75,9 @@ namespace QTLPlot
         public List<float> GetLODValue(float pos)
         {
             List<float> values = new List<float>();
+            int last = dataLOD_Pos.Length - 1;
             foreach (double[] lods in dataLOD_LOD)
             {
-                int last = dataLOD_Pos.Length - 1;
                 double value = pos <= dataLOD_Pos[0] ? lods[0] : lods[last];
                 for (int i = 1; i <= last; i++)
                 {
