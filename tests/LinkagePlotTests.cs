@@ -72,6 +72,12 @@ public class LinkagePlotTests
             Assert.Equal(par.GetFormPlot(PlotFormType.ShortArm).GetFillColor().ToArgb(), bitmap.GetPixel(arm.X, arm.Y).ToArgb());
             Assert.Equal(traitColors[0].ToArgb(), bitmap.GetPixel(qtl1.X, qtl1.Y).ToArgb());
             Assert.Equal(traitColors[1].ToArgb(), bitmap.GetPixel(qtl2.X, qtl2.Y).ToArgb());
+            // The name is drawn in its band, one space below the top, above the LOD title.
+            FormPlot name = par.GetFormPlot(PlotFormType.ChromosomeName);
+            double bandTop = plot.SuggestYAxis().WorldMin + par.space / par.sizeLength;
+            int top = (int)t.Transform(0, bandTop).Y;
+            int bottom = (int)t.Transform(0, bandTop + name.font.Height / par.sizeLength).Y;
+            Assert.Contains(Enumerable.Range(top, bottom - top).SelectMany(y => Enumerable.Range(0, bitmap.Width).Select(x => bitmap.GetPixel(x, y).ToArgb())), c => c == name.GetFontColor().ToArgb());
         }
 
         int width = plot.Width();

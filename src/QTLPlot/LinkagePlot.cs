@@ -1248,6 +1248,17 @@ namespace QTLPlot
             }
             #endregion
 
+            #region ChromosomeName
+            // Centred over the bar in the band GetHeight reserves, one space below the plot top.
+            if (this.parLinkage.isChromosomeName)
+            {
+                Font nameFont = this.parLinkage.GetFormPlot(PlotFormType.ChromosomeName).font;
+                PointF pName = transform.Transform(this.pChromosomeX + this.barW / 2, this.chromosomeL0 - this.pChromosomeY + this.spaceL);
+                float nameWidth = g.MeasureString(this.dataLinkage.dataLinkageName, nameFont).Width;
+                g.DrawString(this.dataLinkage.dataLinkageName, nameFont, this.parLinkage.GetFormPlot(PlotFormType.ChromosomeName).GetFontBrush(rectBase), pName.X - nameWidth / 2, pName.Y);
+            }
+            #endregion
+
             #region Chromosome
             PointF chromoP1 = transform.Transform(this.pChromosomeX, this.chromosomeL0);
             PointF posP1 = transform.Transform(this.pPositionX, this.chromosomeL0);
