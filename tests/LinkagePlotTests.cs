@@ -43,28 +43,36 @@ public class LinkagePlotTests
         return par;
     }
 
+    static Bitmap Render(LinkagePlot plot, out ITransform2D t)
+    {
+        Bitmap bitmap = new Bitmap(plot.Width(), plot.Height());
+        PhysicalAxis xAxis = new PhysicalAxis(plot.SuggestXAxis(), new Point(0, 0), new Point(bitmap.Width, 0));
+        PhysicalAxis yAxis = new PhysicalAxis(plot.SuggestYAxis(), new Point(0, bitmap.Height), new Point(0, 0));
+        using (Graphics g = Graphics.FromImage(bitmap))
+        {
+            plot.Draw(g, xAxis, yAxis);
+        }
+        t = Transform2D.GetTransformer(xAxis, yAxis);
+        return bitmap;
+    }
+
     [Fact]
     public void DrawsTheChromosomeAndEachTraitsQtlAndGrowsWithTheNameColumns()
     {
+        LinkagePlotData data = Sample();
         LinkagePlotPar par = Par();
-        LinkagePlot plot = new LinkagePlot(Sample(), par);
+        LinkagePlot plot = new LinkagePlot(data, par);
         List<Color> traitColors = new ColorQTL().GetColorS(2, false, Color.Black);
-        using (Bitmap bitmap = new Bitmap(plot.Width(), plot.Height()))
+        ITransform2D t;
+        // Without name columns the bar starts one space and one bar width in.
+        double barCentre = par.space / par.sizeWidth + par.barWidth * 1.5;
+        Point Pixel(double drawnPos)
         {
-            PhysicalAxis xAxis = new PhysicalAxis(plot.SuggestXAxis(), new Point(0, 0), new Point(bitmap.Width, 0));
-            PhysicalAxis yAxis = new PhysicalAxis(plot.SuggestYAxis(), new Point(0, bitmap.Height), new Point(0, 0));
-            using (Graphics g = Graphics.FromImage(bitmap))
-            {
-                plot.Draw(g, xAxis, yAxis);
-            }
-            ITransform2D t = Transform2D.GetTransformer(xAxis, yAxis);
-            // Without name columns the bar starts one space and one bar width in.
-            double barCentre = par.space / par.sizeWidth + par.barWidth * 1.5;
-            Point Pixel(double drawnPos)
-            {
-                PointF p = t.Transform(barCentre, drawnPos);
-                return new Point((int)p.X, (int)p.Y);
-            }
+            PointF p = t.Transform(barCentre, drawnPos);
+            return new Point((int)p.X, (int)p.Y);
+        }
+        using (Bitmap bitmap = Render(plot, out t))
+        {
             Point arm = Pixel(2.5);
             Point qtl1 = Pixel(5);
             // Past the centromere, positions are drawn one bar width further down.
@@ -88,6 +96,22 @@ public class LinkagePlotTests
         Assert.True(plot.Width() > width);
         // The labels need more room than the markers give, so they run past the chromosome end.
         Assert.True(plot.Height() > height);
+
+        // A CIM band is a thin one at the nearest marker, drawn one bar width down past the
+        // centromere like the marker; at the last marker it ends there.
+        par = Par();
+        par.mapMethod = ICIMMethod.CIM;
+        data.dataQTL.dataQTL_Pos[1][0] = 25;
+        using (Bitmap bitmap = Render(new LinkagePlot(data, par), out t))
+        {
+            Point last = Pixel(25 + par.barWidth - 1);
+            Point between = Pixel(17.5 + par.barWidth);
+            Assert.Equal(traitColors[1].ToArgb(), bitmap.GetPixel(last.X, last.Y).ToArgb());
+            Assert.Equal(par.GetFormPlot(PlotFormType.LongArm).GetFillColor().ToArgb(), bitmap.GetPixel(between.X, between.Y).ToArgb());
+        }
+        // Without QTL data the chart draws with no bands.
+        data.dataQTL = null;
+        Render(new LinkagePlot(data, par), out t).Dispose();
     }
 
     [Fact]
@@ -102,6 +126,13 @@ public class LinkagePlotTests
         par.isTrait[1] = false;
         // Inside the centromere gap the position is the centromere's.
         Assert.Equal("Chr1:12.00\r\nLOD:T1(0.20),\r\nQTL:", plot.GetToolTipText(0, 12 + par.barWidth / 2));
+
+        // Without LOD or QTL data their lines are left out.
+        LinkagePlotData data = Sample();
+        data.dataQTL = null;
+        Assert.Equal("Chr1:20.00\r\nLOD:T1(0.00),", new LinkagePlot(data, par).GetToolTipText(0, 20 + par.barWidth));
+        data.dataLOD = null;
+        Assert.Equal("Chr1:20.00", new LinkagePlot(data, par).GetToolTipText(0, 20 + par.barWidth));
     }
 
     [Fact]

@@ -250,7 +250,7 @@ namespace QTLPlot
                 #endregion
 
                 #region LOD
-                if (this.parLinkage.isLOD)
+                if (this.parLinkage.isLOD && this.dataLinkage.dataLOD != null)
                 {
                     toolText = toolText + "\r\nLOD:";
                     // Lists and arrays here are indexed by trait number, so isTrait, the LOD
@@ -267,7 +267,7 @@ namespace QTLPlot
                 #endregion
 
                 #region QTL
-                if (this.parLinkage.isQTL)
+                if (this.parLinkage.isQTL && this.dataLinkage.dataLOD != null && this.dataLinkage.dataQTL != null)
                 {
                     toolText = toolText + "\r\nQTL:";
                     for (int i = 0; i < this.parLinkage.isTrait.Count; i++)
@@ -1030,11 +1030,11 @@ namespace QTLPlot
                 }
                 #endregion
                 #region Backward
-                // At the last marker the band ends at the marker. It reuses the `end` from the
-                // previous step, so this must run after the loop.
+                // At the last marker the band ends at the marker. The loop above never sets a band
+                // there, so this must run after it.
                 if (pos == dataPos[dataPos.Length - 1])
                 {
-                    start = end - this.parLinkage.GetFormPlot(PlotFormType.MarkerPositionLine).lineWidth - 2;
+                    start = dataPos[dataPos.Length - 1] - this.parLinkage.GetFormPlot(PlotFormType.MarkerPositionLine).lineWidth - 2;
                     end = dataPos[dataPos.Length - 1];
                 }
                 #endregion
@@ -1545,8 +1545,9 @@ namespace QTLPlot
             #endregion
 
             #region QTL
-            // QTL highlighting is gated on dataLOD but reads dataQTL, so both must be present.
-            if (this.parLinkage.isQTL && this.dataLinkage.dataLOD != null)
+            // QTL highlighting reads dataQTL, and dataLOD for the IMADD and ICIMADD bands, so both
+            // must be present.
+            if (this.parLinkage.isQTL && this.dataLinkage.dataLOD != null && this.dataLinkage.dataQTL != null)
             {
                 for (int i = 0; i < this.parLinkage.isTrait.Count; i++)
                 {
