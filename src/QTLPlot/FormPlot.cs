@@ -274,14 +274,17 @@ namespace QTLPlot
             Pen p = GetBorderPen();
             if (lineType == LineType.Solid)
             {
+                p.Dispose();
                 p = new Pen(new RectangleBrushes.Solid(SetColor(cL, lineAlpha)).Get(rectangle), lineWidth);
             }
             else if (lineType == LineType.Horizontal)
             {
+                p.Dispose();
                 p = new Pen(new RectangleBrushes.Horizontal(SetColor(cL1, lineAlpha), SetColor(cL2, lineAlpha)).Get(rectangle), lineWidth);
             }
             else if (lineType == LineType.Vertical)
             {
+                p.Dispose();
                 p = new Pen(new RectangleBrushes.Vertical(SetColor(cL1, lineAlpha), SetColor(cL2, lineAlpha)).Get(rectangle), lineWidth);
             }
             return SetPen(p, lineDashStyle);

@@ -536,6 +536,8 @@ namespace QTLPlot
                 width = chromosomeNamePW + this.spaceW * 2;
                 this.pChromosomeX = (width - this.barW) / 2;
             }
+            g.Dispose();
+            bitmap.Dispose();
             return width;
         }
         /// <summary>
@@ -599,8 +601,8 @@ namespace QTLPlot
             return height;
         }
         /// <summary>
-        /// Widest marker position or name, converted to plot units, plus the pixel width of one "0"
-        /// as a margin.
+        /// Widest marker position or name plus the width of one "0" as a margin, converted to plot
+        /// units.
         /// </summary>
         private float GetWidthWord()
         {
@@ -644,7 +646,9 @@ namespace QTLPlot
                 width = markerNameW / this.parLinkage.sizeWidth;
             }
             float spaceWidth = g.MeasureString("0", this.parLinkage.GetFormPlot(PlotFormType.MarkerPositionText).font).Width;
-            return width + spaceWidth;
+            g.Dispose();
+            bitmap.Dispose();
+            return width + spaceWidth / this.parLinkage.sizeWidth;
             #endregion
         }
         private float GetWidthWordQTL()
@@ -660,6 +664,8 @@ namespace QTLPlot
                     width = tW;
                 }
             }
+            g.Dispose();
+            bitmap.Dispose();
             return width / this.parLinkage.sizeWidth;
         }
         /// <summary>
