@@ -81,6 +81,9 @@ public class TalsariaTests
             Assert.Equal("Chr1", zed.GraphPane.Title.Text);
             Assert.Contains("F1-3", Labels());
             Assert.DoesNotContain("C1-3", Labels());
+            // The switch left the all view, so the next click goes back to it.
+            all.PerformClick();
+            Assert.Equal(3, zed.MasterPane.PaneList.Count);
         }
     }
 
@@ -161,6 +164,18 @@ public class TalsariaTests
             File.WriteAllText(resultPath, "second run");
             result.RefreshData();
             Assert.Equal("second run", TextOf(result.outputFile));
+
+            // A file that cannot be read is reported, not shown as its text.
+            File.Delete(resultPath);
+            List<Form> reports = new List<Form>();
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) => reports.AddRange(Application.OpenForms.Cast<Form>().Where(f => f != result).ToList().Select(f => { f.Close(); return f; }));
+                timer.Start();
+                result.RefreshData();
+            }
+            Assert.Single(reports);
+            Assert.Equal("", TextOf(result.outputFile));
         }
         Directory.Delete(dir, true);
     }

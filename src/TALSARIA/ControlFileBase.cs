@@ -60,9 +60,10 @@ namespace TALSARIA
             }
             catch (Exception ex)
             {
-                // The exception message is returned in place of the file text, so callers always
-                // get a string and never an exception.
-                path = ex.Message;
+                // The error is shown to the user and null returned in place of the file text, so
+                // callers never get an exception and never take the message for the file.
+                MessageBox.Show(ex.Message);
+                path = null;
             }
             return path;
         }

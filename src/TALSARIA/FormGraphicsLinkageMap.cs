@@ -227,6 +227,7 @@ namespace TALSARIA
             toolStripButtonNext.Enabled = false;
             toolStripButtonGenome.Enabled = false;
             toolStripButton.Enabled = false;
+            toolStripButtonGenome.Checked = chromosomeID == 0;
 
             // The selector is hidden again here because map switches call this method after each
             // change.
@@ -599,7 +600,11 @@ namespace TALSARIA
         }
         private double GetTextSize(string text)
         {
-            return CreateGraphics().MeasureString(text, new Font(text, 16)).Width;
+            using (Graphics g = CreateGraphics())
+            using (Font font = new Font(text, 16))
+            {
+                return g.MeasureString(text, font).Width;
+            }
         }
         private ZedGraph.GraphPane GetMyPane_LinkageMap(int chrID, ref string cName)
         {
