@@ -170,7 +170,14 @@ public class TalsariaTests
             List<Form> reports = new List<Form>();
             using (Timer timer = new Timer { Interval = 100 })
             {
-                timer.Tick += (sender, e) => reports.AddRange(Application.OpenForms.Cast<Form>().Where(f => f != result).ToList().Select(f => { f.Close(); return f; }));
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != result).ToList())
+                    {
+                        reports.Add(box);
+                        box.Close();
+                    }
+                };
                 timer.Start();
                 result.RefreshData();
             }
