@@ -173,7 +173,7 @@ namespace QTLPlot
             this.widthWord_T = this.widthWord * this.parLinkage.sizeWidth;
             if (this.dataLinkage.IsCentromere())
             {
-                this.centromereH = (float)this.dataLinkage.dataCentromerePos;
+                this.centromereH = this.dataLinkage.dataCentromerePos;
                 this.centromereH_T = this.centromereH * this.parLinkage.sizeLength;
             }
             #endregion
@@ -459,7 +459,7 @@ namespace QTLPlot
                 {
                     // A same-side column is given two word widths to hold the joined "name:pos"
                     // text.
-                    width = width = this.spaceW * 2 + this.widthWord * 2 + this.barW + this.barW / 2 + this.barW + this.barW;
+                    width = this.spaceW * 2 + this.widthWord * 2 + this.barW + this.barW / 2 + this.barW + this.barW;
                     if (this.parLinkage.dirMarkerPositionName == NameDirection.Left)
                     {
                         this.pChromosomeX = this.spaceW + this.widthWord * 2 + this.barW + (this.barW / 2);
@@ -1283,15 +1283,15 @@ namespace QTLPlot
             Pen shortArmPen = this.parLinkage.GetFormPlot(PlotFormType.ShortArm).GetBorderPen();
             Pen longArmPen = this.parLinkage.GetFormPlot(PlotFormType.LongArm).GetBorderPen();
             Pen cenPen = this.parLinkage.GetFormPlot(PlotFormType.Centromere).GetBorderPen();
-            Brush shortJArmBrush = this.parLinkage.GetFormPlot(PlotFormType.ShortArm).GetFillBrush(rectBase);
+            Brush shortArmBrush = this.parLinkage.GetFormPlot(PlotFormType.ShortArm).GetFillBrush(rectBase);
             Brush longArmBrush = this.parLinkage.GetFormPlot(PlotFormType.LongArm).GetFillBrush(rectBase);
             Brush cenBrush = this.parLinkage.GetFormPlot(PlotFormType.Centromere).GetFillBrush(rectBase);
             Pen posLinePen = this.parLinkage.GetFormPlot(PlotFormType.MarkerPositionLine).GetBorderPen();
             Brush posWordBrush = this.parLinkage.GetFormPlot(PlotFormType.MarkerPositionText).GetFontBrush(rectBase);
             Font posWordFont = this.parLinkage.GetFormPlot(PlotFormType.MarkerPositionText).font;
-            Pen takerLinePen = this.parLinkage.GetFormPlot(PlotFormType.MarkerNameLine).GetBorderPen();
-            Brush takerWordBrush = this.parLinkage.GetFormPlot(PlotFormType.MarkerName).GetFontBrush(rectBase);
-            Font takerWordFont = this.parLinkage.GetFormPlot(PlotFormType.MarkerName).font;
+            Pen markerLinePen = this.parLinkage.GetFormPlot(PlotFormType.MarkerNameLine).GetBorderPen();
+            Brush markerWordBrush = this.parLinkage.GetFormPlot(PlotFormType.MarkerName).GetFontBrush(rectBase);
+            Font markerWordFont = this.parLinkage.GetFormPlot(PlotFormType.MarkerName).font;
 
             if (this.dataLinkage.IsCentromere())
             {
@@ -1307,7 +1307,7 @@ namespace QTLPlot
                 pathShortArm.AddArc(chromoP1.X, pCen.Y - this.barW_T / 2, this.barW_T, this.barW_T, 0, 180);
                 if (this.parLinkage.isFillChromosome && !this.parLinkage.isGray)
                 {
-                    g.FillPath(shortJArmBrush, pathShortArm);
+                    g.FillPath(shortArmBrush, pathShortArm);
                 }
                 g.DrawPath(shortArmPen, pathShortArm);
                 /// longArm
@@ -1429,25 +1429,25 @@ namespace QTLPlot
             {
                 for (int i = 0; i < this.dataPos.Length; i++)
                 {
-                    string takerW = this.dataLinkage.dataMarkerName[i];
+                    string markerW = this.dataLinkage.dataMarkerName[i];
                     if (this.parLinkage.isMarkerPositionName && this.pPositionX == this.pMarkerX)
                     {
-                        takerW = this.dataLinkage.dataMarkerName[i] + ":" + this.dataPos[i].ToString("F2");
+                        markerW = this.dataLinkage.dataMarkerName[i] + ":" + this.dataPos[i].ToString("F2");
                     }
-                    float takerWordWidth = g.MeasureString(takerW, takerWordFont).Width;
+                    float markerWordWidth = g.MeasureString(markerW, markerWordFont).Width;
                     PointF pPosWordLeft = pointsPosWord[i];
-                    PointF pTakerNameLeft = pointsMarkerName[i];
+                    PointF pMarkerNameLeft = pointsMarkerName[i];
                     if (this.pMarkerX < this.pChromosomeX && this.pMarkerX > 0)
                     {
-                        g.DrawLine(takerLinePen, pPosWordLeft.X, pPosWordLeft.Y, pPosWordLeft.X - this.barW_T, pTakerNameLeft.Y);
-                        g.DrawLine(takerLinePen, pPosWordLeft.X - this.barW_T, pTakerNameLeft.Y, pPosWordLeft.X - this.barW_T - this.barW_T / 2, pTakerNameLeft.Y);
-                        g.DrawString(takerW, takerWordFont, takerWordBrush, pPosWordLeft.X - this.barW_T - this.barW_T / 2 - takerWordWidth, pTakerNameLeft.Y - takerWordFont.Height / 2);
+                        g.DrawLine(markerLinePen, pPosWordLeft.X, pPosWordLeft.Y, pPosWordLeft.X - this.barW_T, pMarkerNameLeft.Y);
+                        g.DrawLine(markerLinePen, pPosWordLeft.X - this.barW_T, pMarkerNameLeft.Y, pPosWordLeft.X - this.barW_T - this.barW_T / 2, pMarkerNameLeft.Y);
+                        g.DrawString(markerW, markerWordFont, markerWordBrush, pPosWordLeft.X - this.barW_T - this.barW_T / 2 - markerWordWidth, pMarkerNameLeft.Y - markerWordFont.Height / 2);
                     }
                     else if (this.pMarkerX > this.pChromosomeX)
                     {
-                        g.DrawLine(takerLinePen, pPosWordLeft.X + this.barW_T, pPosWordLeft.Y, pPosWordLeft.X + this.barW_T * 2, pTakerNameLeft.Y);
-                        g.DrawLine(takerLinePen, pPosWordLeft.X + this.barW_T * 2, pTakerNameLeft.Y, pPosWordLeft.X + this.barW_T * 2 + this.barW_T / 4, pTakerNameLeft.Y);
-                        g.DrawString(takerW, takerWordFont, takerWordBrush, pTakerNameLeft.X, pTakerNameLeft.Y - takerWordFont.Height / 2);
+                        g.DrawLine(markerLinePen, pPosWordLeft.X + this.barW_T, pPosWordLeft.Y, pPosWordLeft.X + this.barW_T * 2, pMarkerNameLeft.Y);
+                        g.DrawLine(markerLinePen, pPosWordLeft.X + this.barW_T * 2, pMarkerNameLeft.Y, pPosWordLeft.X + this.barW_T * 2 + this.barW_T / 4, pMarkerNameLeft.Y);
+                        g.DrawString(markerW, markerWordFont, markerWordBrush, pMarkerNameLeft.X, pMarkerNameLeft.Y - markerWordFont.Height / 2);
                     }
                 }
             }
@@ -1494,7 +1494,7 @@ namespace QTLPlot
                     yAxis1.TickTextFont = this.parLinkage.GetFormPlot(PlotFormType.LODAxis).font;
                     yAxis1.TickTextColor = this.parLinkage.GetFormPlot(PlotFormType.LODAxis).GetLineColor();
                     Rectangle rect1;
-                    yAxis0.Draw(g, center1, bottomR, out rect1);
+                    yAxis1.Draw(g, center1, bottomR, out rect1);
                 }
                 else
                 {
