@@ -24,12 +24,12 @@ namespace TALSARIA
         /// Kept index-for-index with toolStripButton.DropDownItems, so entry i records whether
         /// lcd[i] is ticked in the all-chromosome view.
         /// </summary>
-        private List<bool> TS_chromosomeNames = new List<bool>();
+        private List<bool> chromosomeChecked = new List<bool>();
         /// <summary>
         /// Same result as the size set in Load: 455/644 is the A4-proportioned client area, plus an
         /// allowance for the window frame.
         /// </summary>
-        private int thisW2 = Convert.ToInt16(455) + 30, thisH2 = Convert.ToInt16(644) + 60;
+        private int thisW2 = 455 + 30, thisH2 = 644 + 60;
         private List<ChrData> lcdCombined;
         private List<ChrData> lcdFemale;
         private List<ChrData> lcdMale;
@@ -294,7 +294,7 @@ namespace TALSARIA
                 else
                 {
                     toolStripButton.DropDownItems.Clear();
-                    TS_chromosomeNames.Clear();
+                    chromosomeChecked.Clear();
                     for (int i = 0; i < chromosomeNum; i++)
                     {
                         ToolStripMenuItem item = new ToolStripMenuItem(lcd[i].ChrName);
@@ -305,7 +305,7 @@ namespace TALSARIA
                         item.CheckOnClick = true;
                         item.Checked = false;
                         toolStripButton.DropDownItems.Add(item);
-                        TS_chromosomeNames.Add(false);
+                        chromosomeChecked.Add(false);
                     }
                     return;
                 }
@@ -322,25 +322,25 @@ namespace TALSARIA
         private void ts_CheckedChanged(object sender, EventArgs e)
         {
             ToolStripMenuItem item = (ToolStripMenuItem)sender;
-            // The item's position in the drop-down is its index in TS_chromosomeNames and equals
+            // The item's position in the drop-down is its index in chromosomeChecked and equals
             // chrID - 1.
-            int i = toolStripButton.DropDownItems.IndexOf((ToolStripMenuItem)sender);
+            int i = toolStripButton.DropDownItems.IndexOf(item);
             // Tick changes are recorded and redrawn only in the all-chromosome view.
             if (chromosomeID == 0)
             {
                 if (item.Checked == true)
                 {
-                    TS_chromosomeNames[i] = true;
+                    chromosomeChecked[i] = true;
                 }
                 else
                 {
-                    TS_chromosomeNames[i] = false;
+                    chromosomeChecked[i] = false;
                 }
                 CreateGraph(this.zed1);
             }
             return;
         }
-        private void FormGraphics2DMAP_Load(object sender, EventArgs e)
+        private void FormGraphicsLinkageMap_Load(object sender, EventArgs e)
         {
             double ss = 1100;
             // The client area follows A4 proportions (210:297). 1100*210/507 ≈ 455.62 rounds to
@@ -404,12 +404,12 @@ namespace TALSARIA
                     ZedGraph.MasterPane myMaster = new ZedGraph.MasterPane();
                     for (int chrID = 1; chrID <= chromosomeNum; chrID++)
                     {
-                        // IsfalseAll is true when at least one chromosome is ticked, and then only
+                        // IsAnyChecked is true when at least one chromosome is ticked, and then only
                         // ticked chromosomes are drawn. With none ticked, or before the chooser
                         // has ever been opened, every chromosome is drawn.
-                        if (IsfalseAll())
+                        if (IsAnyChecked())
                         {//选中***
-                            if (TS_chromosomeNames[chrID - 1] == true)
+                            if (chromosomeChecked[chrID - 1] == true)
                             {
                                 string cName = string.Empty;
                                 ZedGraph.GraphPane myPane = GetMyPane_LinkageMap(chrID, ref cName);
@@ -454,20 +454,20 @@ namespace TALSARIA
                 }
             }
         }
-        private bool IsfalseAll()
+        private bool IsAnyChecked()
         {
-            // This returns true as soon as any entry is ticked. It reads TS_chromosomeNames by
+            // This returns true as soon as any entry is ticked. It reads chromosomeChecked by
             // drop-down index, so the two lists must have the same length.
-            bool isfalse = false;
+            bool isAnyChecked = false;
             for (int i = 0; i < toolStripButton.DropDownItems.Count; i++)
             {
-                if (TS_chromosomeNames[i] == true)
+                if (chromosomeChecked[i] == true)
                 {
-                    isfalse = true;
+                    isAnyChecked = true;
                     break;
                 }
             }
-            return isfalse;
+            return isAnyChecked;
         }
         private void CreatePaneLinkageMap(ref ZedGraph.GraphPane myPane)
         {
@@ -483,7 +483,6 @@ namespace TALSARIA
             myPane.YAxis.MajorGrid.IsVisible = false;
             myPane.Title.IsVisible = true;
             myPane.Border.IsVisible = false;
-            myPane.Legend.IsVisible = false;
             myPane.Legend.IsVisible = false;
 
             myPane.Title.FontSpec.Family = "Times New Roman";
@@ -547,7 +546,7 @@ namespace TALSARIA
         private void CreateMasterPane(ref ZedGraph.MasterPane myMaster)
         {
             // The "All Chromosomes" title is hidden when only a ticked subset is shown.
-            if (chromosomeID == 0 && IsfalseAll())
+            if (chromosomeID == 0 && IsAnyChecked())
             {
                 myMaster.Title.IsVisible = false;
             }
@@ -784,14 +783,14 @@ namespace TALSARIA
                 markerRight.Add(axisRight + wordEnd, chrUp - interval * i, markerName + ":" + markerPa.ToString());
                 LineItem right = myPane.AddCurve(null, markerRight, Color.Black, SymbolType.None);
                 CreateLineItemLinkageMap(ref right);
-                double strB = GetTextSize(Convert.ToString(markerName)) / 2;
-                TextObj nb = new TextObj(markerName, axisRight + wordEnd + eachPix * 0.2, chrUp - interval * i, CoordType.AxisXYScale, AlignH.Left, AlignV.Center);
-                CreateTextObjLinkageMap(ref nb);
+                double strB = GetTextSize(markerName) / 2;
+                TextObj nameText = new TextObj(markerName, axisRight + wordEnd + eachPix * 0.2, chrUp - interval * i, CoordType.AxisXYScale, AlignH.Left, AlignV.Center);
+                CreateTextObjLinkageMap(ref nameText);
                 if (interval < standardLen)
                 {
-                    nb.FontSpec.Size = 6;
+                    nameText.FontSpec.Size = 6;
                 }
-                myPane.GraphObjList.Add(nb);
+                myPane.GraphObjList.Add(nameText);
 
             }
             #endregion
@@ -1056,7 +1055,7 @@ namespace TALSARIA
             this.Name = "FormGraphicsLinkageMap";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Linkage Map";
-            this.Load += new System.EventHandler(this.FormGraphics2DMAP_Load);
+            this.Load += new System.EventHandler(this.FormGraphicsLinkageMap_Load);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             this.toolStripContainer1.ContentPanel.ResumeLayout(false);
