@@ -51,21 +51,21 @@ namespace TALSARIA
 
         public string GetAllText(string filepath)
         {
-            string path;
+            string text;
             try
             {
                 // Encoding.Default is the machine's ANSI code page, so the same file can decode
                 // differently on differently configured systems.
-                path = System.IO.File.ReadAllText(filepath, System.Text.Encoding.Default);
+                text = System.IO.File.ReadAllText(filepath, System.Text.Encoding.Default);
             }
             catch (Exception ex)
             {
                 // The error is shown to the user and null returned in place of the file text, so
                 // callers never get an exception and never take the message for the file.
                 MessageBox.Show(ex.Message);
-                path = null;
+                text = null;
             }
-            return path;
+            return text;
         }
     }
 

@@ -10,7 +10,7 @@ namespace TALSARIA
 
     public class FormBaseFile : DockContent
     {
-        private IContainer ccs;
+        private IContainer components;
         private ContextMenuStrip contextMenuTabPage;
         private ToolStripMenuItem copyAndCreateANewToolStripMenuItem;
         private ToolStripMenuItem Edit_Menu;
@@ -41,9 +41,9 @@ namespace TALSARIA
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && this.ccs != null)
+            if (disposing && this.components != null)
             {
-                this.ccs.Dispose();
+                this.components.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -74,7 +74,7 @@ namespace TALSARIA
 
         private void InitializeComponent()
         {
-            this.ccs = new Container();
+            this.components = new Container();
             ComponentResourceManager resources = new ComponentResourceManager(typeof(FormBaseFile));
             this.mainMenu = new MenuStrip();
             this.Edit_Menu = new ToolStripMenuItem();
@@ -84,8 +84,8 @@ namespace TALSARIA
             this.renameToolStripMenuItem1 = new ToolStripMenuItem();
             this.copyAndCreateANewToolStripMenuItem = new ToolStripMenuItem();
             this.importDataToolStripMenuItem = new ToolStripMenuItem();
-            this.toolTip = new ToolTip(this.ccs);
-            this.contextMenuTabPage = new ContextMenuStrip(this.ccs);
+            this.toolTip = new ToolTip(this.components);
+            this.contextMenuTabPage = new ContextMenuStrip(this.components);
             this.closeToolStripMenuItem = new ToolStripMenuItem();
             this.closeallToolStripMenuItem = new ToolStripMenuItem();
             this.toolStripSeparator1 = new ToolStripSeparator();
@@ -94,37 +94,37 @@ namespace TALSARIA
             base.SuspendLayout();
             this.mainMenu.Location = new Point(0, 0);
             this.mainMenu.Name = "mainMenu";
-            this.mainMenu.Size = new Size(0x35d, 0x18);
+            this.mainMenu.Size = new Size(861, 24);
             this.mainMenu.TabIndex = 1;
             this.mainMenu.Visible = false;
             this.Edit_Menu.DropDownItems.AddRange(new ToolStripItem[] { this.saveToolStripMenuItem1, this.closeToolStripMenuItem1, this.toolStripSeparator2, this.renameToolStripMenuItem1, this.copyAndCreateANewToolStripMenuItem, this.importDataToolStripMenuItem });
             this.Edit_Menu.MergeAction = MergeAction.Insert;
             this.Edit_Menu.MergeIndex = 1;
             this.Edit_Menu.Name = "Edit_Menu";
-            this.Edit_Menu.Size = new Size(0x3b, 20);
+            this.Edit_Menu.Size = new Size(59, 20);
             this.Edit_Menu.Text = "Edit(&C)";
             this.saveToolStripMenuItem1.Name = "saveToolStripMenuItem1";
-            this.saveToolStripMenuItem1.Size = new Size(210, 0x16);
+            this.saveToolStripMenuItem1.Size = new Size(210, 22);
             this.saveToolStripMenuItem1.Text = "Save(&S)";
             this.saveToolStripMenuItem1.Visible = false;
             this.closeToolStripMenuItem1.Name = "closeToolStripMenuItem1";
-            this.closeToolStripMenuItem1.Size = new Size(210, 0x16);
+            this.closeToolStripMenuItem1.Size = new Size(210, 22);
             this.closeToolStripMenuItem1.Text = "Close(&C)";
             this.closeToolStripMenuItem1.Click += new EventHandler(this.closeToolStripMenuItem1_Click);
             this.toolStripSeparator2.Name = "toolStripSeparator2";
-            this.toolStripSeparator2.Size = new Size(0xcf, 6);
+            this.toolStripSeparator2.Size = new Size(207, 6);
             this.toolStripSeparator2.Visible = false;
             this.renameToolStripMenuItem1.Enabled = false;
             this.renameToolStripMenuItem1.Name = "renameToolStripMenuItem1";
-            this.renameToolStripMenuItem1.Size = new Size(210, 0x16);
+            this.renameToolStripMenuItem1.Size = new Size(210, 22);
             this.renameToolStripMenuItem1.Text = "Rename";
             this.renameToolStripMenuItem1.Visible = false;
             this.copyAndCreateANewToolStripMenuItem.Name = "copyAndCreateANewToolStripMenuItem";
-            this.copyAndCreateANewToolStripMenuItem.Size = new Size(210, 0x16);
+            this.copyAndCreateANewToolStripMenuItem.Size = new Size(210, 22);
             this.copyAndCreateANewToolStripMenuItem.Text = "Copy and create a new";
             this.copyAndCreateANewToolStripMenuItem.Visible = false;
             this.importDataToolStripMenuItem.Name = "importDataToolStripMenuItem";
-            this.importDataToolStripMenuItem.Size = new Size(210, 0x16);
+            this.importDataToolStripMenuItem.Size = new Size(210, 22);
             this.importDataToolStripMenuItem.Text = "Import new data";
             this.importDataToolStripMenuItem.Visible = false;
             this.toolTip.ForeColor = SystemColors.GradientActiveCaption;
@@ -132,24 +132,24 @@ namespace TALSARIA
             this.toolTip.ToolTipIcon = ToolTipIcon.Info;
             this.contextMenuTabPage.Items.AddRange(new ToolStripItem[] { this.closeToolStripMenuItem, this.closeallToolStripMenuItem, this.toolStripSeparator1, this.refreshToolStripMenuItem });
             this.contextMenuTabPage.Name = "contextMenuTabPage";
-            this.contextMenuTabPage.Size = new Size(0x82, 0x4c);
+            this.contextMenuTabPage.Size = new Size(130, 76);
             this.closeToolStripMenuItem.Name = "closeToolStripMenuItem";
-            this.closeToolStripMenuItem.Size = new Size(0x81, 0x16);
+            this.closeToolStripMenuItem.Size = new Size(129, 22);
             this.closeToolStripMenuItem.Text = "&Close";
             this.closeToolStripMenuItem.Click += new EventHandler(this.closeToolStripMenuItem1_Click);
             this.closeallToolStripMenuItem.Name = "closeallToolStripMenuItem";
-            this.closeallToolStripMenuItem.Size = new Size(0x81, 0x16);
+            this.closeallToolStripMenuItem.Size = new Size(129, 22);
             this.closeallToolStripMenuItem.Text = "Close &All";
             this.closeallToolStripMenuItem.Click += new EventHandler(this.closeallToolStripMenuItem_Click);
             this.toolStripSeparator1.Name = "toolStripSeparator1";
-            this.toolStripSeparator1.Size = new Size(0x7a, 6);
+            this.toolStripSeparator1.Size = new Size(122, 6);
             this.refreshToolStripMenuItem.Name = "refreshToolStripMenuItem";
-            this.refreshToolStripMenuItem.Size = new Size(0x81, 0x16);
+            this.refreshToolStripMenuItem.Size = new Size(129, 22);
             this.refreshToolStripMenuItem.Text = "Clea&r File";
             this.refreshToolStripMenuItem.Click += new EventHandler(this.refreshToolStripMenuItem_Click);
             base.AutoScaleMode = AutoScaleMode.Inherit;
             this.BackColor = SystemColors.Window;
-            base.ClientSize = new Size(0x243, 420);
+            base.ClientSize = new Size(579, 420);
             base.Controls.Add(this.mainMenu);
             base.DockAreas = DockAreas.Document;
             this.Font = new Font("Arial", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -261,10 +261,7 @@ namespace TALSARIA
                     // assembly name looks only in this assembly and mscorlib, and the created
                     // object must derive from ControlFileBase or the cast throws.
                     string typeName = MethodBase.GetCurrentMethod().DeclaringType.Namespace + "." + this.fileType.ToUpper() + "ControlFile";
-                    Type type2 = Type.GetType(typeName);
-                    Assembly assembly = Assembly.GetAssembly(type2);
-                    object obj2 = assembly.CreateInstance(typeName);
-                    this.inputFile = (ControlFileBase) obj2;
+                    this.inputFile = (ControlFileBase) Assembly.GetAssembly(Type.GetType(typeName)).CreateInstance(typeName);
                     this.inputFile.Location = new Point(0, 0);
                     this.inputFile.Name = "inputFile";
                     this.inputFile.Size = new Size(base.ClientRectangle.Width, base.ClientRectangle.Height);
