@@ -291,8 +291,7 @@ namespace QTLPlot
                                     // made in drawn space.
                                     if (y >= start && y <= end)
                                     {
-                                        string temp = "(" + this.GetQTLName(this.dataLinkage.dataTraitName[i], j) + "),";
-                                        toolText = toolText + temp;
+                                        toolText = toolText + "(" + this.GetQTLName(this.dataLinkage.dataTraitName[i], j) + "),";
                                     }
                                 }
                             }
